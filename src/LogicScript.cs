@@ -26,6 +26,10 @@ public class LogicScript : MonoBehaviour
     }
 
     [ContextMenu("Increase Score")]
+    public void addScore() {
+        addScore(1);
+    }
+
     public void addScore(int scoreToAdd) {
         playerScore += scoreToAdd;
         scoreText.text = playerScore.ToString();
